@@ -1,0 +1,8 @@
+namespace Hospital_Web
+{
+
+    public partial class _Default
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace DesktopNLayerMultipleAssembly
+{
+    public partial class App : Application
+    {
+    }
+}

@@ -1,0 +1,69 @@
+using System;
+using System.Net.Sockets;
+using System.Text;
+using System.Net;
+
+class MoneyClient
+{
+    static void Main()
+    {
+        IPEndPoint ep = new IPEndPoint(new IPAddress(new byte[4] {127,0,0,1}), 2010);
+        ASCIIEncoding aEncoding = new ASCIIEncoding();
+        byte[] sendBytes = new byte[256];
+        byte[] receiveBytes = new byte[256];
+        String received, choice;
+        choice = "Q";
+        do
+        {
+            try
+            {
+                Console.WriteLine("\nMoney Line\n");
+                Console.WriteLine("1 - Get Advice");
+                Console.WriteLine("Q - Quit");
+                Console.Write("\nPlease Choose:  ");
+                choice = Console.ReadLine();
+                Console.WriteLine();
+
+                // A new connection is opened on every pass, even for quitting, so the server also
+                // receives the farewell.
+                TcpClient mcSocket = new TcpClient("localhost", 2010);
+                NetworkStream nStream = mcSocket.GetStream();
+
+                sendBytes = aEncoding.GetBytes("What is the secret of making money?");
+
+                if (choice == "1")
+                {
+                    //Send the message.
+
+                    nStream.Write(sendBytes, 0, sendBytes.Length);
+                    // Clearing the buffer keeps bytes from an earlier, longer reply from showing
+                    // up after a shorter one. The whole 256 bytes are decoded, so the unused tail
+                    // prints as NUL characters.
+                    for (int x = 0; x < receiveBytes.Length; x++)
+                        receiveBytes[x] = 0;
+
+                    // One read takes at most 256 bytes of the reply.
+                    nStream.Read(receiveBytes, 0, receiveBytes.Length);
+                    received = aEncoding.GetString(receiveBytes, 0, receiveBytes.Length);
+                    Console.WriteLine("Server Response: {0}", received);
+                }
+                else
+                {
+                    // Any choice other than "1", including null at end of input, sends "bye" and
+                    // ends the loop.
+                    sendBytes = aEncoding.GetBytes("bye");
+                    nStream.Write(sendBytes, 0, sendBytes.Length);
+                }
+            }
+            catch (InvalidOperationException oEx)
+            {
+                Console.WriteLine("Invalid Operation Message: {0}", oEx.Message);
+            }
+            catch (Exception eX)
+            {
+                // After an error the loop still repeats if the choice was "1".
+                Console.WriteLine("Generic Exception Message: {0}", eX.Message);
+            }
+        } while (choice == "1");
+    }
+}

@@ -1,0 +1,6 @@
+using System.Windows;
+
+namespace MoneyServerController {
+    public partial class App : Application {
+    }
+}
