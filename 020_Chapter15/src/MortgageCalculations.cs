@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 
 /// <summary>
@@ -20,7 +21,13 @@ public class MortgageCalculations
     public static decimal MonthlyPayment
         (decimal rate, decimal price, int years)
     {
-        return new decimal(0);
+        decimal monthlyRate = rate / 12;
+        decimal growth = 1;
+        for (int month = 0; month < years * 12; month++)
+        {
+            growth *= 1 + monthlyRate;
+        }
+        return Math.Round(price * monthlyRate * growth / (growth - 1), 2);
     }
 
 
@@ -28,7 +35,7 @@ public class MortgageCalculations
     public static decimal TotalInterest
         (decimal rate, decimal price, int years)
     {
-        return new decimal(0);
+        return MonthlyPayment(rate, price, years) * years * 12 - price;
     }
 
 
@@ -36,5 +43,18 @@ public class MortgageCalculations
     public static void PrintSchedule
         (decimal rate, decimal price, int years)
     {
+        decimal payment = MonthlyPayment(rate, price, years);
+        decimal balance = price;
+        Console.WriteLine("{0,5} {1,12} {2,12} {3,12} {4,14}",
+            "Month", "Payment", "Interest", "Principal", "Balance");
+        for (int month = 1; month <= years * 12; month++)
+        {
+            decimal interest = Math.Round(balance * rate / 12, 2);
+            // The last payment clears whatever the rounding left over.
+            decimal principal = month == years * 12 ? balance : payment - interest;
+            balance -= principal;
+            Console.WriteLine("{0,5} {1,12:N2} {2,12:N2} {3,12:N2} {4,14:N2}",
+                month, interest + principal, interest, principal, balance);
+        }
     }
 }

@@ -23,7 +23,7 @@ class Emit
         TypeBuilder typeBuilder = modBuilder.DefineType("EmitTestClass");
 
         // Construct a new method
-        MethodBuilder methodBuilder = typeBuilder.DefineMethod("Main", MethodAttributes.FamANDAssem | MethodAttributes.Family | MethodAttributes.Static);
+        MethodBuilder methodBuilder = typeBuilder.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static);
         ILGenerator methodIL = methodBuilder.GetILGenerator();
 
         // emit a little bit of CIL
@@ -39,8 +39,7 @@ class Emit
         //Invoke it...
         Console.WriteLine("\nDynamic Invocation:");
         MethodInfo mi = t.GetMethod("Main");
-        // Main is static, so the instance o is not used; with mi null this throws
-        // NullReferenceException.
+        // Main is public, so GetMethod finds it; it is static, so the instance o is not used.
         mi.Invoke(o, null);
 
         //Save the EXE based on the same name

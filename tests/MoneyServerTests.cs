@@ -1,0 +1,69 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Xunit;
+
+namespace Tests
+{
+    public class MoneyServerTests
+    {
+        static readonly string[] Sayings = {
+            "A penny saved is too small, make it a buck.",
+            "Keep your wooden nickel. It'll be worth something someday.",
+            "It's your dime, but you're better off dialing 10-10-XXX." };
+
+        static readonly Part Server = new Part("013_MoneyServer", "MoneyServer.exe");
+        static readonly Part Client = new Part("038_part", "MoneyClient.exe");
+
+        static string[] Responses(string clientOutput) =>
+            Part.Lines(clientOutput.Replace("\0", "")).Where(l => l.StartsWith("Server Response: ")).Select(l => l.Substring(17)).ToArray();
+
+        [Fact]
+        public void MoneyClientGetsSayingsFromTheConsoleServerThenStopsIt()
+        {
+            using (Process server = Server.Start("mono", "MoneyServer.exe"))
+            {
+                Assert.Equal("Server is Running...", server.StandardOutput.ReadLine());
+                string output = Client.Run("MoneyClient", "1\n1\nQ\n");
+                Assert.Equal(2, Responses(output).Length);
+                Assert.All(Responses(output), r => Assert.Contains(r, Sayings));
+                Assert.True(server.WaitForExit(10000), "the server did not stop on bye");
+                Assert.Equal("What is the secret of making money?\nWhat is the secret of making money?\nbye\n",
+                    server.StandardOutput.ReadToEnd().Replace("\r", ""));
+            }
+        }
+
+        [Fact]
+        public void MoneyClientReportsAServerThatIsNotRunning()
+        {
+            Assert.Contains("Generic Exception Message: ", Client.Run("MoneyClient", "Q\n"));
+        }
+
+        static bool Listening() => File.ReadAllText("/proc/net/tcp").Contains(":07DA 00000000:0000 0A");
+
+        [Fact]
+        public void Service1ServesUntilMonoServiceStopsIt()
+        {
+            string lockFile = Path.Combine(Path.GetTempPath(), "MoneyServerTest.lock");
+            File.Delete(lockFile);
+            using (Process start = Server.Start("mono-service", $"-l:{lockFile} -d:{Server.Dir} -n:Service1 MoneyServerService.exe"))
+                start.WaitForExit();
+            for (int i = 0; i < 100 && !Listening(); i++) Thread.Sleep(100);
+            try
+            {
+                Assert.True(Listening(), "Service1 did not start listening");
+                string[] responses = Responses(Client.Run("MoneyClient", "1\nQ\n"));
+                Assert.Contains(Assert.Single(responses), Sayings);
+                Assert.True(Listening(), "bye stops only the console server");
+            }
+            finally
+            {
+                Process.Start("kill", "-TERM " + File.ReadAllText(lockFile).Trim()).WaitForExit();
+            }
+            for (int i = 0; i < 100 && File.Exists(lockFile); i++) Thread.Sleep(100);
+            Assert.False(Listening(), "Service1 still listens after its stop");
+        }
+    }
+}
