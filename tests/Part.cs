@@ -86,6 +86,19 @@ namespace Tests
             return Process.Start(info);
         }
 
+        /// <summary>Runs a program of this part under Mono to its end and returns its output.</summary>
+        public string Exec(string program, string input = "")
+        {
+            using (Process process = Start("mono", "\"" + program + "\""))
+            {
+                process.StandardInput.Write(input);
+                process.StandardInput.Close();
+                string output = process.StandardOutput.ReadToEnd() + process.StandardError.ReadToEnd();
+                process.WaitForExit();
+                return output.Replace("\r", "");
+            }
+        }
+
         public string ReadFile(string name) => File.ReadAllText(Path.Combine(Dir, name));
 
         public static object Get(object o, string member) =>

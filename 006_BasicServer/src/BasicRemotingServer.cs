@@ -1,12 +1,15 @@
 using System;
+using System.Runtime.Remoting.Lifetime;
 
 namespace BasicServer {
   public class BasicRemotingServer : MarshalByRefObject {
     /// <summary>
-    /// Returning null gives an infinite lease, so the object is never collected remotely.
+    /// A lease whose InitialLeaseTime is zero never expires, so the object is never collected remotely.
     /// </summary>
     public override Object InitializeLifetimeService() {
-      return null;
+      ILease lease = (ILease)base.InitializeLifetimeService();
+      lease.InitialLeaseTime = TimeSpan.Zero;
+      return lease;
     }
     public String GetServerResponse() {
       return "Greetings from the BasicRemotingServer component!";
