@@ -23,6 +23,7 @@ namespace Tests
         public Part(string folder, string assembly)
         {
             Dir = Path.Combine(Root, folder, "bin", Config);
+            if (!Directory.Exists(Dir)) Dir = Path.Combine(Root, folder, "bin"); // a web site's bin/
             string file = Path.Combine(Dir, assembly);
             Assembly = File.Exists(file) ? Assembly.LoadFrom(file) : null;
         }

@@ -3,6 +3,7 @@ using System.Data.Linq;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Collections.Generic;
+using Hospital_Web;
 
 namespace Chapter_19
 {

@@ -12,7 +12,7 @@ namespace Hospital_Web
 	using System;
 
 	[global::System.Data.Linq.Mapping.DatabaseAttribute(Name="Hospital")]
-	public class HospitalDataContext : System.Data.Linq.DataContext
+	public partial class HospitalDataContext : System.Data.Linq.DataContext
 	{
 		
 		private static System.Data.Linq.Mapping.MappingSource mappingSource = new AttributeMappingSource();
