@@ -77,4 +77,23 @@ namespace WebServiceClient.BasicWebService {
         [System.ServiceModel.OperationContractAttribute(Action="http://CALDEMEX/C#.Unleashed/WebServices/Greetings", ReplyAction="*")]
         WebServiceClient.BasicWebService.GreetingsResponse Greetings(WebServiceClient.BasicWebService.GreetingsRequest request);
     }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
+    public partial class Service1SoapClient : System.ServiceModel.ClientBase<WebServiceClient.BasicWebService.Service1Soap>, WebServiceClient.BasicWebService.Service1Soap {
+        
+        public Service1SoapClient() {
+        }
+        
+        WebServiceClient.BasicWebService.GreetingsResponse WebServiceClient.BasicWebService.Service1Soap.Greetings(WebServiceClient.BasicWebService.GreetingsRequest request) {
+            return base.Channel.Greetings(request);
+        }
+        
+        public string Greetings(string name) {
+            WebServiceClient.BasicWebService.GreetingsRequest inValue = new WebServiceClient.BasicWebService.GreetingsRequest();
+            inValue.Body = new WebServiceClient.BasicWebService.GreetingsRequestBody(name);
+            WebServiceClient.BasicWebService.GreetingsResponse retVal = ((WebServiceClient.BasicWebService.Service1Soap)(this)).Greetings(inValue);
+            return retVal.Body.GreetingsResult;
+        }
+    }
 }
