@@ -1,13 +1,9 @@
 using System;
 using System.ComponentModel.Design;
 using System.Collections.Generic;
-using System.Workflow.ComponentModel.Compiler;
-using System.Workflow.ComponentModel.Serialization;
 using System.Workflow.ComponentModel;
-using System.Workflow.ComponentModel.Design;
 using System.Workflow.Runtime;
 using System.Workflow.Activities;
-using System.Workflow.Activities.Rules;
 
 namespace HospitalStateWorkflow
 {
