@@ -40,7 +40,7 @@ namespace Tests
             var envelope = new XElement(XName.Get("Envelope", "http://schemas.xmlsoap.org/soap/envelope/"),
                 new XElement(XName.Get("Body", "http://schemas.xmlsoap.org/soap/envelope/"), operation));
             var (status, text) = Http(url, envelope.ToString(), "Content-Type", "text/xml; charset=utf-8", "SOAPAction", "\"" + action + "\"");
-            return (status, XElement.Parse(text).Elements().Last().Elements().Single());
+            return (status, XElement.Parse(text, LoadOptions.PreserveWhitespace).Elements().Last().Elements().Single());
         }
 
         [Fact]
