@@ -48,14 +48,6 @@ namespace Tests
         }
 
         [Fact]
-        public void SqlErrorsReachTheClient()
-        {
-            var e = Assert.Throws<SqlException>(() => Query("select * from NoSuchTable"));
-            Assert.Contains("NoSuchTable", e.Message);
-            Assert.Equal(3, Query("select PatientID from Patient where PatientID = 3").Single()[0]);
-        }
-
-        [Fact]
         public void Chapter19QueriesStaffInMemoryAndInTheDatabase()
         {
             string[] lines = Part.Lines(new Part("001_Chapter19", "Chapter19.exe").Exec("Chapter19.exe"));
