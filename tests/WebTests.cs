@@ -3,8 +3,11 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
+using System.ServiceModel;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Transactions;
 using System.Xml.Linq;
 using Xunit;
 
@@ -55,6 +58,33 @@ namespace Tests
             var staff = result.Descendants().Where(e => e.Name.LocalName == "HospitalStaff")
                 .Select(e => e.Elements().First(n => n.Name.LocalName == "Name").Value + "/" + e.Elements().First(n => n.Name.LocalName == "Position").Value);
             Assert.Equal(DatabaseTests.Query("select Name, Position from HospitalStaff order by HospitalStaffID").Select(r => r[0] + "/" + r[1]), staff);
+        }
+
+        /// <summary>Opens a site's WCF service in an AppDomain that reads the site's web.config, and
+        /// tells whether that left the thread in a transaction, which the site's SQL connections opened
+        /// later on the same thread would join, holding the database's lock for good.</summary>
+        public class ServiceOpener : MarshalByRefObject
+        {
+            public bool LeavesTransactionOpen(string assembly, string service)
+            {
+                var host = new ServiceHost(Assembly.LoadFrom(assembly).GetType(service, true), new Uri("http://localhost:8731/Service.svc"));
+                host.Open();
+                try { return Transaction.Current != null; }
+                finally { host.Close(); }
+            }
+        }
+
+        [Theory]
+        [InlineData("009_HospitalWeb", "HospitalWeb.dll", "Hospital_Web.HospitalService")]
+        [InlineData("035_HospitalService", "HospitalService.dll", "HospitalService.Service1")]
+        public void SiteServiceLeavesNoTransactionOpen(string folder, string assembly, string service)
+        {
+            string site = Path.Combine(Part.Root, folder);
+            var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = Path.Combine(site, "web.config") };
+            // The domain is not unloaded: Mono crashes unloading a domain that has opened a service host.
+            AppDomain domain = AppDomain.CreateDomain(folder, null, setup);
+            var opener = (ServiceOpener)domain.CreateInstanceAndUnwrap(typeof(ServiceOpener).Assembly.FullName, typeof(ServiceOpener).FullName);
+            Assert.False(opener.LeavesTransactionOpen(Path.Combine(site, "bin", assembly), service));
         }
 
         const string Chapter28 = "http://localhost/Chapter28/Default.aspx";
