@@ -69,11 +69,15 @@ namespace Tests
         [Fact]
         public void MathSequencesCapsTheSquaresAndWarnsAtTheCap()
         {
-            string[] below = Part.Lines(Chapter07.Run("MathSequences", "2\n46351\n3\n"));
+            string[] below = Part.Lines(Chapter07.Run("MathSequences", "2\n46341\n3\n"));
             Assert.DoesNotContain(below, l => l.StartsWith("Overflow"));
+            Assert.Contains("46341: 2147395600", below);
             string[] at = Part.Lines(Chapter07.Run("MathSequences", "2\n500000\n3\n"));
-            int warning = Array.IndexOf(at, "Overflow: Enter a number less than 46352!");
-            Assert.StartsWith("46352: ", at[warning - 1]);
+            int warning = Array.IndexOf(at, "Overflow: Enter a number less than 46342!");
+            Assert.Equal("46341: 2147395600", at[warning - 1]);
+            Assert.DoesNotContain(at, l => l.Contains(": -"));
+            string[] fibonacci = Part.Lines(Chapter07.Run("MathSequences", "1\n50\n3\n"));
+            Assert.Equal("45: 1836311903", fibonacci[Array.IndexOf(fibonacci, "Overflow: Enter a number less than 46!") - 1]);
         }
 
         [Fact]

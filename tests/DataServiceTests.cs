@@ -32,6 +32,7 @@ namespace Tests
                 .Concat(doctors.Select(s => "LINQ with HospitalEntities - Name: " + s.Split(',')[0])).ToArray();
             Assert.Equal(expected, lines);
             Assert.Equal(staff, Staff());
+            Assert.Equal(HttpStatusCode.Forbidden, WebTests.Http("http://localhost:1778/HospitalDataService.svc/Patient").status);
         }
 
         [Theory]

@@ -35,7 +35,17 @@ namespace Tests
         public void Chapter20ReadsAndChangesThePatients()
         {
             List<object[]> before = Query("select PatientID, Name, DoctorID from Patient order by PatientID");
-            string output = new Part("023_Chapter20", "Chapter20.exe").Run("Chapter_20.Program").Replace("\r", "");
+            // The Jane the program adds is the one whose doctor it prints, whoever has PatientID 3.
+            Query("update Patient set DoctorID = 2 where PatientID = 3");
+            string output;
+            try
+            {
+                output = new Part("023_Chapter20", "Chapter20.exe").Run("Chapter_20.Program").Replace("\r", "");
+            }
+            finally
+            {
+                Query("update Patient set DoctorID = 1 where PatientID = 3");
+            }
             List<object[]> after = Query("select PatientID, Name, DoctorID from Patient order by PatientID");
 
             Assert.StartsWith(string.Concat(before.Select(r => "Name: " + r[1] + "\n")), output);

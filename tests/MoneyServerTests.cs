@@ -2,6 +2,8 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using Xunit;
 
@@ -18,7 +20,7 @@ namespace Tests
         static readonly Part Client = new Part("038_part", "MoneyClient.exe");
 
         static string[] Responses(string clientOutput) =>
-            Part.Lines(clientOutput.Replace("\0", "")).Where(l => l.StartsWith("Server Response: ")).Select(l => l.Substring(17)).ToArray();
+            Part.Lines(clientOutput).Where(l => l.StartsWith("Server Response: ")).Select(l => l.Substring(17)).ToArray();
 
         [Fact]
         public void MoneyClientGetsSayingsFromTheConsoleServerThenStopsIt()
@@ -26,11 +28,18 @@ namespace Tests
             using (Process server = Server.Start("mono", "MoneyServer.exe"))
             {
                 Assert.Equal("Server is Running...", server.StandardOutput.ReadLine());
+                using (var client = new TcpClient("localhost", 2010) { ReceiveTimeout = 10000 })
+                {
+                    byte[] ask = Encoding.ASCII.GetBytes("What is the secret of making money?");
+                    client.GetStream().Write(ask, 0, ask.Length);
+                    // The server closes the connection after the saying, so the read ends.
+                    Assert.Contains(new StreamReader(client.GetStream()).ReadToEnd(), Sayings);
+                }
                 string output = Client.Run("MoneyClient", "1\n1\nQ\n");
                 Assert.Equal(2, Responses(output).Length);
                 Assert.All(Responses(output), r => Assert.Contains(r, Sayings));
                 Assert.True(server.WaitForExit(10000), "the server did not stop on bye");
-                Assert.Equal("What is the secret of making money?\nWhat is the secret of making money?\nbye\n",
+                Assert.Equal(string.Concat(Enumerable.Repeat("What is the secret of making money?\n", 3)) + "bye\n",
                     server.StandardOutput.ReadToEnd().Replace("\r", ""));
             }
         }

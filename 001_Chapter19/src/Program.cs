@@ -238,7 +238,7 @@ namespace Chapter_19
             var allPatientsLambda =
                 db.HospitalStaffs.SelectMany(staff => staff.Patients);
 
-            foreach (var patient in patients)
+            foreach (var patient in allPatientsLambda)
             {
                 Console.WriteLine("Patient Name: {0}", patient.Name);
             }

@@ -28,6 +28,8 @@ namespace HttpRequestDemo
 					requestBytes.Length);
 				Console.WriteLine(ascii.GetString(requestBytes, 0,
 					bytesreceived));
+				// Closing the response closes its stream and frees the connection.
+				webResponse.Close();
 										
 			}
 			catch (Exception e)

@@ -41,10 +41,11 @@ class MoneyServer
         do
         {
 
+            Socket SocketProcess = null;
             try
             {
                 //Open a new socket for a client listener process
-                Socket SocketProcess = myList.AcceptSocket();
+                SocketProcess = myList.AcceptSocket();
 
                 //Receive the client’s request
                 int receivedbytes = SocketProcess.Receive(bytes, bytes.Length, 0);
@@ -70,6 +71,11 @@ class MoneyServer
             catch (System.Net.Sockets.SocketException e) //Exception catch for listener/network errors.
             {
                 Console.WriteLine("Generic Exception Message: {0}", e.ToString());
+            }
+            finally
+            {
+                // Closing ends the client's connection, so its read of the saying completes.
+                if (SocketProcess != null) SocketProcess.Close();
             }
         } while (str != "bye");//Continue looping accepting client connections until client terminates server
 

@@ -34,9 +34,10 @@ using System;
                    userData = Console.ReadLine();
                    iterations = int.Parse(userData);
                    // The pair starts at 0 and 1 and is advanced before printing, so the first
-                   // value shown is 1. For example, asking for 4 prints 1, 2, 3, 5.
+                   // value shown is 1. For example, asking for 4 prints 1, 2, 3, 5. Printing stops
+                   // at 45 numbers, since the 46th does not fit in an int.
                    for(count = 0, numFirst = 0, numNext = 1;
-                       count < iterations; count++)
+                       count < iterations && count < 45; count++)
                    {
                       // temp keeps the old numNext so it can become numFirst after the sum.
                       temp = numNext;
@@ -44,6 +45,9 @@ using System;
                       numFirst = temp;
                       Console.WriteLine("{0}: {1}", count + 1,numNext);
                    }
+                   if(iterations > 45)
+                       Console.WriteLine(
+                        "Overflow: Enter a number less than {0}!", 46);
                    break;
 
                case 2:
@@ -51,13 +55,14 @@ using System;
                    Console.Write("How many numbers? ");
                    userData = Console.ReadLine();
                    iterations = int.Parse(userData);
-                   // Printing stops at 46352 numbers however many are requested.
-                   for(count = 0;count < iterations && count < 46352;count++)
+                   // Printing stops at 46341 numbers however many are requested: 46340 squared is
+                   // the last square that fits in an int.
+                   for(count = 0;count < iterations && count < 46341;count++)
                        Console.WriteLine("{0}: {1}", count + 1, count * count);
-                   // The warning shows whenever the request reaches the 46352 cap.
-                   if(iterations >= 46352)
+                   // The warning shows whenever the request goes past the 46341 cap.
+                   if(iterations > 46341)
                        Console.WriteLine(
-                        "Overflow: Enter a number less than {0}!", 46352);
+                        "Overflow: Enter a number less than {0}!", 46342);
                    break;
 
                case 3:

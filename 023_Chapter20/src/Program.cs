@@ -198,9 +198,9 @@ namespace Chapter_20 {
               doctors.Columns["HospitalStaffID"], // Parent
               patients.Columns["DoctorID"]));     // Child
 
-        // Find needs the PrimaryKey set just above. Find returns null when no row has PatientID 3,
-        // and the next line would then throw.
-        DataRow janeRow = patients.Rows.Find(3);
+        // Find needs the PrimaryKey set just above. Jane's row still holds the key it was added
+        // with, since Update does not read back the one the database gave it.
+        DataRow janeRow = patients.Rows.Find(newPatient["PatientID"]);
         // GetParentRow returns null when DoctorID matches no staff row, so janeDoctor["Name"]
         // would throw.
         DataRow janeDoctor = janeRow.GetParentRow("StaffPatients");

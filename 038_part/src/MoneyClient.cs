@@ -15,6 +15,7 @@ class MoneyClient
         choice = "Q";
         do
         {
+            TcpClient mcSocket = null;
             try
             {
                 Console.WriteLine("\nMoney Line\n");
@@ -26,7 +27,7 @@ class MoneyClient
 
                 // A new connection is opened on every pass, even for quitting, so the server also
                 // receives the farewell.
-                TcpClient mcSocket = new TcpClient("localhost", 2010);
+                mcSocket = new TcpClient("localhost", 2010);
                 NetworkStream nStream = mcSocket.GetStream();
 
                 sendBytes = aEncoding.GetBytes("What is the secret of making money?");
@@ -37,14 +38,16 @@ class MoneyClient
 
                     nStream.Write(sendBytes, 0, sendBytes.Length);
                     // Clearing the buffer keeps bytes from an earlier, longer reply from showing
-                    // up after a shorter one. The whole 256 bytes are decoded, so the unused tail
-                    // prints as NUL characters.
+                    // up after a shorter one.
                     for (int x = 0; x < receiveBytes.Length; x++)
                         receiveBytes[x] = 0;
 
-                    // One read takes at most 256 bytes of the reply.
-                    nStream.Read(receiveBytes, 0, receiveBytes.Length);
-                    received = aEncoding.GetString(receiveBytes, 0, receiveBytes.Length);
+                    // Reads until the server closes the connection, taking at most 256 bytes of
+                    // the reply; only the bytes read are decoded.
+                    int count = 0, read;
+                    while ((read = nStream.Read(receiveBytes, count, receiveBytes.Length - count)) > 0)
+                        count += read;
+                    received = aEncoding.GetString(receiveBytes, 0, count);
                     Console.WriteLine("Server Response: {0}", received);
                 }
                 else
@@ -63,6 +66,10 @@ class MoneyClient
             {
                 // After an error the loop still repeats if the choice was "1".
                 Console.WriteLine("Generic Exception Message: {0}", eX.Message);
+            }
+            finally
+            {
+                if (mcSocket != null) mcSocket.Close();
             }
         } while (choice == "1");
     }

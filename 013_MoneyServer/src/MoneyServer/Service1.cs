@@ -50,9 +50,10 @@ namespace MoneyServer {
             byte[] nextQuote = new byte[256];
 
             while (!m_stopping) {
+                System.Net.Sockets.Socket s = null;
                 try {
                     // recieve the request for a quote
-                    System.Net.Sockets.Socket s = m_tcpl.AcceptSocket();
+                    s = m_tcpl.AcceptSocket();
                     // A single Receive of at most 256 bytes, so longer requests are cut off.
                     int iSize = s.Receive(buff, buff.Length, System.Net.Sockets.SocketFlags.None);
                     // ASCII decoding turns any byte above 127 into '?'.
@@ -65,9 +66,10 @@ namespace MoneyServer {
                     intIndex = r.Next(lstQuotes.Count);
                     nextQuote = encoder.GetBytes(lstQuotes[intIndex].ToString());
                     s.Send(nextQuote, nextQuote.Length, System.Net.Sockets.SocketFlags.None);
-                    s.Close();
                 } catch (System.Net.Sockets.SocketException se) {
                     System.Console.WriteLine("Generic Exception Message: {0}", se.ToString());
+                } finally {
+                    if (s != null) s.Close();
                 }
             }
         }

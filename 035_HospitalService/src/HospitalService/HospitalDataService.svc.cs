@@ -8,7 +8,8 @@ namespace HospitalService
         // This method is called only once to initialize service-wide policies.
         public static void InitializeService(IWebDataServiceConfiguration config)
         {
-            config.SetResourceContainerAccessRule("*", ResourceContainerRights.AllRead | ResourceContainerRights.AllWrite);
+            // Only the staff set, which the clients read and change, is open; the patient records are not.
+            config.SetResourceContainerAccessRule("HospitalStaff", ResourceContainerRights.AllRead | ResourceContainerRights.AllWrite);
         }
     }
 }
