@@ -37,11 +37,6 @@ class MoneyClient
                     //Send the message.
 
                     nStream.Write(sendBytes, 0, sendBytes.Length);
-                    // Clearing the buffer keeps bytes from an earlier, longer reply from showing
-                    // up after a shorter one.
-                    for (int x = 0; x < receiveBytes.Length; x++)
-                        receiveBytes[x] = 0;
-
                     // Reads until the server closes the connection, taking at most 256 bytes of
                     // the reply; only the bytes read are decoded.
                     int count = 0, read;
