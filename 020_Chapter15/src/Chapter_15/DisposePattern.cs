@@ -10,7 +10,6 @@ namespace Chapter_15
             ResourceToDispose resource1 = null;
 
             // Here's what a using statement translates to by the compiler
-            bool resource1Etc;
             try
             {
                 resource1 = new ResourceToDispose();
@@ -19,8 +18,7 @@ namespace Chapter_15
             {
                 // The null check covers a constructor that throws, leaving resource1 null, so
                 // Dispose is only called on an object that exists.
-                resource1Etc = (resource1 != null);
-                if (resource1Etc) resource1.Dispose();
+                if (resource1 != null) resource1.Dispose();
             }
 
             // This is the preferred way
