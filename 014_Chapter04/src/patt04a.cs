@@ -191,7 +191,7 @@ namespace Chapter_04
             // The custom pattern prints the full month name and full weekday name, not the
             // MM/dd/yy the label suggests.
             Console.WriteLine("MM/dd/yy: {0:MMMM/dddd/yy}", dateOfBirth);
-            DateTime? dt1 = new DateTime?();
+            DateTime? dt1 = null;
             // An empty nullable compares equal to null, so b1 is true here and HasValue below is
             // false.
             bool b1 = (dt1 == null);
@@ -203,7 +203,7 @@ namespace Chapter_04
             // The coalescing operator only takes DateTime.Now when dt1 is empty, so dt1 keeps its
             // earlier value here.
             dt1 = dt1 ?? DateTime.Now;
-            DateTime? dt3 = new DateTime?();
+            DateTime? dt3 = null;
             // Operands are tried left to right; dt3 is empty, so Now is used only if dt1 is also
             // empty.
             dt1 = dt1 ?? dt3 ?? DateTime.Now;
