@@ -15,7 +15,7 @@ public class Checked
 
 		// 250000000 * 150000000 is about 3.75e16, far past int.MaxValue (about 2.1e9), so checked
 		// throws OverflowException.
-		int c = checked((int)(a*b));
+		int c = checked(a*b);
 
   	}
 	catch(System.OverflowException e)
