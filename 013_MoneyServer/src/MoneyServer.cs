@@ -48,7 +48,7 @@ class MoneyServer
                 SocketProcess = myList.AcceptSocket();
 
                 //Receive the client’s request
-                int receivedbytes = SocketProcess.Receive(bytes, bytes.Length, 0);
+                int receivedbytes = SocketProcess.Receive(bytes, bytes.Length, SocketFlags.None);
 
                 //Decode the received request into ASCII
                 str = encoder.GetString(bytes, 0, receivedbytes);
@@ -65,7 +65,7 @@ class MoneyServer
                 saying = encoder.GetBytes(Sayings[Rand]);
 
                 //Send the encoded saying
-                SocketProcess.Send(saying, saying.Length, 0);
+                SocketProcess.Send(saying, saying.Length, SocketFlags.None);
 
             }
             catch (System.Net.Sockets.SocketException e) //Exception catch for listener/network errors.

@@ -16,7 +16,7 @@ class FtpPut
         string ftppassword = "password";
 
         FtpWebRequest reqFTP = WebRequest.Create(ftpserver) as FtpWebRequest;
-        reqFTP.Method = "STOR";
+        reqFTP.Method = WebRequestMethods.Ftp.UploadFile;
         reqFTP.Credentials = new NetworkCredential(ftpusername, ftppassword);
 
         using (Stream ftpStream = reqFTP.GetRequestStream())
