@@ -22,9 +22,7 @@ namespace MoneyServer {
         protected override void OnStart(string[] args) {
             System.Net.IPAddress addr;
 
-            var arrIP = new byte[4];
-            arrIP[0] = 127;
-            arrIP[3] = 1;
+            var arrIP = new byte[] { 127, 0, 0, 1 };
 
             addr = new System.Net.IPAddress(arrIP);
 
