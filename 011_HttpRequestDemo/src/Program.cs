@@ -13,7 +13,7 @@ namespace HttpRequestDemo
 			{
 				// Non-ASCII bytes decode as '?'.
 				ASCIIEncoding ascii = new ASCIIEncoding();
-				byte[] requestBytes = new byte[2048];
+				byte[] responseBytes = new byte[2048];
 
 				HttpWebRequest httpWebRequest
 					= WebRequest.Create("http://www.sample-host.example")
@@ -24,9 +24,9 @@ namespace HttpRequestDemo
 					
 				// A single Read returns whatever has arrived, possibly fewer than 2048 bytes; only
 				// that count is decoded, so stale buffer bytes are never printed.
-				int bytesreceived = stream.Read(requestBytes, 0,
-					requestBytes.Length);
-				Console.WriteLine(ascii.GetString(requestBytes, 0,
+				int bytesreceived = stream.Read(responseBytes, 0,
+					responseBytes.Length);
+				Console.WriteLine(ascii.GetString(responseBytes, 0,
 					bytesreceived));
 				// Closing the response closes its stream and frees the connection.
 				webResponse.Close();

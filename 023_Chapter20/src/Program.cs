@@ -67,12 +67,12 @@ namespace Chapter_20 {
       }
 
       using (SqlConnection cn = new SqlConnection(connectionString))
-      using (SqlCommand deleteStoredProcedure = new SqlCommand("InsertPatient", cn)) {
-        deleteStoredProcedure.CommandType = CommandType.StoredProcedure;
-        deleteStoredProcedure.Parameters.AddWithValue("@Name", "Joe");
-        deleteStoredProcedure.Parameters.AddWithValue("@DoctorID", 1);
+      using (SqlCommand insertStoredProcedure = new SqlCommand("InsertPatient", cn)) {
+        insertStoredProcedure.CommandType = CommandType.StoredProcedure;
+        insertStoredProcedure.Parameters.AddWithValue("@Name", "Joe");
+        insertStoredProcedure.Parameters.AddWithValue("@DoctorID", 1);
         cn.Open();
-        deleteStoredProcedure.ExecuteNonQuery();
+        insertStoredProcedure.ExecuteNonQuery();
       }
 
       {
