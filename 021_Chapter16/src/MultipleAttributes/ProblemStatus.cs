@@ -9,9 +9,9 @@ namespace MultipleAttributes
     [Flags]
     public enum ProblemStatus
     {
-        Assigned = 0x1, // 0x1
-        NoProblem = 0x2, // 0x2
-        Open = 0x4, // 0x4
-        Resolved = 0x8  // 0x8
+        Assigned = 0x1,
+        NoProblem = 0x2,
+        Open = 0x4,
+        Resolved = 0x8
     }
 }

@@ -1,4 +1,3 @@
-using SingleAttribute;
 using System;
 
 namespace SingleAttribute
@@ -10,10 +9,10 @@ namespace SingleAttribute
         /// Each member is a distinct bit, so any combination can be held in one value and tested
         /// with a mask.
         /// </summary>
-        Assigned = 0x1, // 0x1
-        NoProblem = 0x2, // 0x2
-        Open = 0x4, // 0x4
-        Resolved = 0x8  // 0x8
+        Assigned = 0x1,
+        NoProblem = 0x2,
+        Open = 0x4,
+        Resolved = 0x8
     }
 
     class SingleAttribute
