@@ -129,7 +129,7 @@ namespace Chapter_36 {
 					m_currentPos++;
 
 					switch (m_currentPos) {
-						case HospitalStaffEnumerator.Doctor:
+						case Doctor:
 							// The name is read from the staff object at the moment MoveNext runs,
 							// so a property changed during enumeration shows up in later items.
 							m_currentVal = m_hospStaff.Doctor;
