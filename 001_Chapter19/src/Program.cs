@@ -165,8 +165,7 @@ namespace Chapter_19
 
             foreach (var credentialname in credentialNameLambda)
             {
-                var docName = credentialname;
-                Console.WriteLine("Doctor Name: {0}", docName);
+                Console.WriteLine("Doctor Name: {0}", credentialname);
             }
 
             var staffMemberDecendingMethod =
