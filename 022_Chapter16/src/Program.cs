@@ -75,12 +75,10 @@ namespace Chapter_16
             // source throws.
             Func<string, int, string> encryptionDelegate = (string source, int shift) =>
             {
-                {
-                    char[] chars = new char[source.Length];
-                    for (int ctr = 0; ctr < source.Length; ctr++)
-                        chars[ctr] = (char)(source[ctr] + shift);
-                    return new string(chars);
-                }
+                char[] chars = new char[source.Length];
+                for (int ctr = 0; ctr < source.Length; ctr++)
+                    chars[ctr] = (char)(source[ctr] + shift);
+                return new string(chars);
             };
 
             string superSecret = "HAL";
@@ -89,12 +87,10 @@ namespace Chapter_16
 
             encrypted = EncryptString(superSecret, secretKey, (string source, int shift) =>
             {
-                {
-                    char[] chars = new char[source.Length];
-                    for (int ctr = 0; ctr < source.Length; ctr++)
-                        chars[ctr] = (char)(source[ctr] + shift);
-                    return new string(chars);
-                }
+                char[] chars = new char[source.Length];
+                for (int ctr = 0; ctr < source.Length; ctr++)
+                    chars[ctr] = (char)(source[ctr] + shift);
+                return new string(chars);
             });
 
             Console.WriteLine("Encrypted Secret: " + encrypted);
