@@ -4,7 +4,7 @@ namespace Chapter_07
     {
         static void Main()
         {
-            int num = Multiply(3, 4);
+            int product = Multiply(3, 4);
         }
 
 
